@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+
+public class UiBejeweledMenu : UiMenu
+{
+	private UiItem mPlayerItem;
+	
+	public void SetMenuData(List<GameData> gameDataList)
+	{
+		if(gameDataList == null)
+		{
+			return;
+		}
+		
+		foreach(GameData data in gameDataList)
+		{
+			AddData(data);
+		}
+		Sort();
+		DownloadFbPics();
+	}
+	
+	public void Sort()
+	{
+		if(mPlayerItem != null)
+		{
+			int newScore = BejeweledManager.pInstance.pDailyScore;
+			UiItem item = null;
+			int score = 0;
+			int mPlayerRank = FindItemIndex(mPlayerItem);
+			int i;
+			// Walks up from the player's row. The first row scoring above the player puts the
+			// player just below it, and only rows from there down are renumbered.
+			for (i = mPlayerRank - 1; i >= 0; i--)
+			{
+				item = FindItemAt(i);
+				// Child 2 holds the score text, and int.Parse throws if it is not numeric.
+				score = int.Parse(item.FindChildItemAt(2).GetText());
+
+				if(newScore < score)
+				{
+					// The player should be here
+					if (mPlayerRank != i + 1 )
+					{
+						RemoveItem(mPlayerItem);
+						AddItemAt(i + 1, mPlayerItem);
+						UpdateRanks(i + 1);
+					}
+					break;
+				}
+			}
+			// No higher score was found above, so the player moves to the top.
+			if (i == -1 && mPlayerRank != 0 && newScore >= score)
+			{
+				RemoveItem(mPlayerItem);
+				AddItemAt(0, mPlayerItem);
+				UpdateRanks(0);
+			}
+		}
+	}
+	
+	private void AddData(GameData data)
+	{
+	}
+	
+	public override void OnScrolled(float dir)
+	{
+		base.OnScrolled(dir);
+		DownloadFbPics();
+	}
+	
+	public void DownloadFbPics()
+	{
+	}
+	
+	public void ClearNeighborScores()
+	{
+		UiItem neighbor;
+		for(int i = 0; i < GetNumItems(); i++)
+		{
+			neighbor = FindItemAt(i);
+			
+			if(neighbor != mPlayerItem)
+			{
+				neighbor.FindChildItemAt(2).SetText("0");
+			}
+		}
+		
+		RemoveItem(mPlayerItem);
+		AddItemAt(0, mPlayerItem);
+	}
+	
+	public void UpdatePlayerScore(int score)
+	{	
+		if(mPlayerItem != null)
+		{
+			UiItem result = mPlayerItem.FindChildItem("TxtNeighborScore");
+			if(result != null)
+			{
+				result.SetText(score.ToString());
+			}
+		}
+	}
+	
+	private void UpdateRanks(int initialRank)
+	{
+		for (int i = initialRank; i < GetNumItems(); i++)
+		{
+			UiItem item = FindItemAt(i);
+			item.FindChildItemAt(0).SetText((i + 1).ToString());
+		}
+	}
+}
