@@ -2,6 +2,7 @@
 // Unity's messages and runs one frame for each typed line, with that line's input.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -43,9 +44,27 @@ public class Program
 		string command = words.Length > 0 ? words[0] : "";
 		Input._MouseUp = command == "tap" || command == "press";
 		Input._ButtonUp = command == "press" ? words[1] : null;
-		if(command == "tilt")
+		UiBejeweledMenu menu = (UiBejeweledMenu)_Manager._Menu;
+		switch(command)
 		{
-			Input.acceleration = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0);
+			case "tilt":
+				Input.acceleration = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0);
+				break;
+			case "scroll":
+				Input._ScrollWheel = float.Parse(words[1]);
+				break;
+			// These stand for the game's calls into the menu.
+			case "scores":
+				menu.SetMenuData(words.Skip(1).Select(word => word.Split(':')).Select(row => new GameData { _Name = row[0], _FbID = row[1], _Score = int.Parse(row[2].TrimEnd('*')), _IsPlayer = row[2].EndsWith("*") }).ToList());
+				break;
+			case "score":
+				BejeweledManager.pInstance.pDailyScore = int.Parse(words[1]);
+				menu.UpdatePlayerScore(BejeweledManager.pInstance.pDailyScore);
+				menu.Sort();
+				break;
+			case "newday":
+				menu.ClearNeighborScores();
+				break;
 		}
 		Time.frameCount++;
 		Send("Update");

@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Collections.Generic;
+using UnityEngine;
 
 public class UiBejeweledMenu : UiMenu
 {
@@ -60,6 +62,16 @@ public class UiBejeweledMenu : UiMenu
 	
 	private void AddData(GameData data)
 	{
+		UiItem item = new UiItem(data._Name, null,
+			new UiItem("TxtNeighborRank", (GetNumItems() + 1).ToString()),
+			new UiItem("TxtNeighborName", data._Name),
+			new UiItem("TxtNeighborScore", data._Score.ToString()));
+		item._UserData = data;
+		AddItem(item);
+		if(data._IsPlayer)
+		{
+			mPlayerItem = item;
+		}
 	}
 	
 	public override void OnScrolled(float dir)
@@ -70,6 +82,21 @@ public class UiBejeweledMenu : UiMenu
 	
 	public void DownloadFbPics()
 	{
+		for(int i = GetFirstVisibleIndex(); i <= GetLastVisibleIndex(); i++)
+		{
+			UiItem item = FindItemAt(i);
+			if(item.FindChildItemAt(1)._Texture == null)
+			{
+				StartCoroutine(DownloadFbPic(item));
+			}
+		}
+	}
+
+	private IEnumerator DownloadFbPic(UiItem inItem)
+	{
+		WWW www = new WWW("https://graph.facebook.com/" + inItem._UserData._FbID + "/picture");
+		yield return www;
+		inItem.FindChildItemAt(1)._Texture = www.texture;
 	}
 	
 	public void ClearNeighborScores()
@@ -87,6 +114,7 @@ public class UiBejeweledMenu : UiMenu
 		
 		RemoveItem(mPlayerItem);
 		AddItemAt(0, mPlayerItem);
+		UpdateRanks(0);
 	}
 	
 	public void UpdatePlayerScore(int score)

@@ -1,6 +1,7 @@
 // Plain stand-in for Unity, the host engine, which is not rebuilt: only the members that the
 // scripts in src/ and the host in example/ call. Nothing is rendered; GUILayout writes to the
 // console what it would draw.
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -11,6 +12,14 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public bool enabled = true;
+
+		// Runs the routine through, as nothing here waits.
+		public void StartCoroutine(IEnumerator inRoutine)
+		{
+			while(inRoutine.MoveNext())
+			{
+			}
+		}
 	}
 
 	public class GameObject
@@ -86,6 +95,13 @@ namespace UnityEngine
 		public static bool _MouseUp;
 		public static string _ButtonUp;
 		public static Vector3 acceleration;
+		public static float _ScrollWheel;
+
+		// The mouse wheel is the only axis here.
+		public static float GetAxis(string inName)
+		{
+			return _ScrollWheel;
+		}
 
 		public static bool GetMouseButtonUp(int inButton)
 		{
@@ -96,6 +112,7 @@ namespace UnityEngine
 		{
 			_MouseUp = false;
 			_ButtonUp = null;
+			_ScrollWheel = 0;
 		}
 	}
 
@@ -157,6 +174,20 @@ namespace UnityEngine
 
 	public class Texture
 	{
+	}
+
+	public class Texture2D : Texture
+	{
+	}
+
+	// Reaches no server: what it brings is a blank picture, as missing art is.
+	public class WWW
+	{
+		public Texture2D texture = new Texture2D();
+
+		public WWW(string inUrl)
+		{
+		}
 	}
 
 	public class TextAsset

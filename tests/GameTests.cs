@@ -67,4 +67,31 @@ public class GameTests
 		Run("");
 		Assert.Equal(3, ball.velocity.magnitude, 3);
 	}
+
+	private const string SCORES = "scores Ann:11:900 Bob:12:700 Cy:13:500 Me:10:100* Dee:14:50 Eve:15:40 Fay:16:30";
+
+	[Fact]
+	public void PlayerRowIsPlacedByTheDailyScore()
+	{
+		Run("tap", "press Agree");
+		string shown = Run(SCORES);
+		Assert.Contains("1 [picture] Ann 900", shown);
+		Assert.Contains("4 [picture] Me 100", shown);
+		shown = Run("score 800");
+		Assert.Contains("2 [picture] Me 800", shown);
+		Assert.Contains("4 [picture] Cy 500", shown);
+		Assert.Contains("1 [picture] Me 800\n2 [picture] Ann 0\n3 [picture] Bob 0", Run("newday"));
+		Program.Build();
+		Assert.Contains("1 [picture] Me 900\n2 [picture] Ann 900", Run("tap", SCORES, "score 900"));
+	}
+
+	[Fact]
+	public void ScrollingShowsLaterRowsWithTheirPictures()
+	{
+		Run("tap", "press Agree", "score 500", SCORES);
+		Assert.Contains("1 [picture] Ann 900", Run("scroll 1"));
+		string shown = Run("scroll -1", "scroll -1");
+		Assert.DoesNotContain("Ann", shown.Substring(shown.LastIndexOf("screen:")));
+		Assert.Contains("7 [picture] Fay 30", shown);
+	}
 }
