@@ -112,9 +112,13 @@ public class UiBejeweledMenu : UiMenu
 			}
 		}
 		
-		RemoveItem(mPlayerItem);
-		AddItemAt(0, mPlayerItem);
-		UpdateRanks(0);
+		// Before the scores have come there is no player row to move.
+		if(mPlayerItem != null)
+		{
+			RemoveItem(mPlayerItem);
+			AddItemAt(0, mPlayerItem);
+			UpdateRanks(0);
+		}
 	}
 	
 	public void UpdatePlayerScore(int score)

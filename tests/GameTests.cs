@@ -88,7 +88,7 @@ public class GameTests
 	[Fact]
 	public void ScrollingShowsLaterRowsWithTheirPictures()
 	{
-		Run("tap", "press Agree", "score 500", SCORES);
+		Run("tap", "press Agree", "score 500", "newday", SCORES);
 		Assert.Contains("1 [picture] Ann 900", Run("scroll 1"));
 		string shown = Run("scroll -1", "scroll -1");
 		Assert.DoesNotContain("Ann", shown.Substring(shown.LastIndexOf("screen:")));
