@@ -20,15 +20,15 @@ public class StartBounce : MonoBehaviour {
 		tilt.x = -Input.acceleration.y;
 		tilt.z = Input.acceleration.x;
 		
-		float zo = tilt.sqrMagnitude;
+		float tiltSqrMagnitude = tilt.sqrMagnitude;
 		
-		// Strong tilt multiplies the current speed by its squared size, capped at 8, so zo 1.5 at
-		// speed 4 gives 6. Otherwise speed only gets a 0.2 floor.
-		if(zo > 1){
-			if(zo * length > 8)
+		// Strong tilt multiplies the current speed by its squared size, capped at 8, so a squared
+		// tilt of 1.5 at speed 4 gives 6. Otherwise speed only gets a 0.2 floor.
+		if(tiltSqrMagnitude > 1){
+			if(tiltSqrMagnitude * length > 8)
 				gameObject.rigidbody.velocity = dir * 8f;
 			else
-				gameObject.rigidbody.velocity = dir * zo * length;
+				gameObject.rigidbody.velocity = dir * tiltSqrMagnitude * length;
 		}
 		else{
 			if(length < 0.2f)
