@@ -28,11 +28,11 @@ public class UiBejeweledMenu : UiMenu
 			int newScore = BejeweledManager.pInstance.pDailyScore;
 			UiItem item = null;
 			int score = 0;
-			int mPlayerRank = FindItemIndex(mPlayerItem);
+			int playerRank = FindItemIndex(mPlayerItem);
 			int i;
 			// Walks up from the player's row. The first row scoring above the player puts the
 			// player just below it, and only rows from there down are renumbered.
-			for (i = mPlayerRank - 1; i >= 0; i--)
+			for (i = playerRank - 1; i >= 0; i--)
 			{
 				item = FindItemAt(i);
 				// Child 2 holds the score text, and int.Parse throws if it is not numeric.
@@ -41,7 +41,7 @@ public class UiBejeweledMenu : UiMenu
 				if(newScore < score)
 				{
 					// The player should be here
-					if (mPlayerRank != i + 1 )
+					if (playerRank != i + 1 )
 					{
 						RemoveItem(mPlayerItem);
 						AddItemAt(i + 1, mPlayerItem);
@@ -51,7 +51,7 @@ public class UiBejeweledMenu : UiMenu
 				}
 			}
 			// No higher score was found above, so the player moves to the top.
-			if (i == -1 && mPlayerRank != 0 && newScore >= score)
+			if (i == -1 && playerRank != 0 && newScore >= score)
 			{
 				RemoveItem(mPlayerItem);
 				AddItemAt(0, mPlayerItem);
